@@ -1,0 +1,142 @@
+namespace AthenaSDKV4
+{
+    using System;
+    using UnityEngine;
+
+    /// <summary>
+    /// Android bridge; every call goes to static Java methods on
+    /// com.athensdk.unity.AthenaSDKForUnity through CallStatic.
+    /// </summary>
+    public class AthenaSDKCallAndroid
+    {
+        private string methodName;
+        private AndroidJavaObject curActivity;
+        private static AthenaSDKCallAndroid mCallAndroid;
+
+        private AthenaSDKCallAndroid()
+        {
+            // Sent with the GameObject name in SetGameObject as the method the native side calls
+            // back on that object.
+            this.methodName = "CallBack";
+            // On other platforms curActivity stays null, so every method here is a no-op that
+            // returns 0, 0f, "" or false.
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                this.curActivity = new AndroidJavaObject("com.athensdk.unity.AthenaSDKForUnity", new object[0]);
+            }
+        }
+
+        public static AthenaSDKCallAndroid getInstance()
+        {
+            if (mCallAndroid == null)
+            {
+                mCallAndroid = new AthenaSDKCallAndroid();
+            }
+            return mCallAndroid;
+        }
+
+        /// <summary>
+        /// Called from AthenaSDK.Init; it does nothing while curActivity is null.
+        /// </summary>
+        public void SetGameObject(string ObjectName)
+        {
+            if (this.curActivity != null)
+            {
+                this.curActivity.CallStatic("setGameObject", new object[] { ObjectName, this.methodName });
+            }
+        }
+
+        public void Invoke(string moduleName, string funcName, string paramsDic)
+        {
+            try{
+                // Java exceptions are logged and swallowed here and in every method below. The
+                // typed variants then return the same 0, 0f, "" or false a real result could
+                // return, so callers cannot tell the two apart.
+                if (this.curActivity != null)
+                {
+                    this.curActivity.CallStatic("invoke", new object[] { moduleName, funcName, paramsDic});
+                }
+            }catch(Exception e){
+                Debug.Log("Android方法调用出错："+e.Message);
+            }
+        }
+
+        public int InvokeInt(string moduleName, string funcName, string paramsDic)
+        {
+            try{
+                if (this.curActivity != null)
+                {
+                    return this.curActivity.CallStatic<int>("invokeInt", new object[] { moduleName, funcName, paramsDic });
+                }
+            }catch(Exception e){
+                Debug.Log("Android方法调用出错："+e.Message);
+            }
+            return 0;
+        }
+
+        public float InvokeFloat(string moduleName, string funcName, string paramsDic)
+        {
+            try{
+                if (this.curActivity != null)
+                {
+                    return this.curActivity.CallStatic<float>("invokeFloat", new object[] { moduleName, funcName, paramsDic});
+                }
+            }catch(Exception e){
+                Debug.Log("Android方法调用出错："+e.Message);
+            }
+            return 0f;
+        }
+
+        public string InvokeString(string moduleName, string funcName, string paramsDic)
+        {
+            try{
+                if (this.curActivity != null)
+                {
+                    return this.curActivity.CallStatic<string>("invokeString", new object[] { moduleName, funcName, paramsDic});
+                }
+            }catch(Exception e){
+                Debug.Log("Android方法调用出错："+e.Message);
+            }
+            return "";
+        }
+
+        public bool InvokeBool(string moduleName, string funcName, string paramsDic)
+        {
+            try{
+                if (this.curActivity != null)
+                {
+                    return this.curActivity.CallStatic<bool>("invokeBool", new object[] { moduleName, funcName, paramsDic});
+                }
+            }catch(Exception e){
+                Debug.Log("Android方法调用出错："+e.Message);
+            }
+            return false;
+        }
+
+        public void OpenLog(bool isShow)
+        {
+            try{
+                if (this.curActivity != null)
+                {
+                    this.curActivity.CallStatic("openLog", new object[] { isShow});
+                }
+            }catch(Exception e){
+                Debug.Log("Android方法调用出错："+e.Message);
+            }
+        }
+
+        public void ForbidMoudle(string moduleName)
+        {
+            try{
+                if (this.curActivity != null)
+                {
+                    // The Java method is looked up by this exact string, so its spelling must stay
+                    // as it is.
+                    this.curActivity.CallStatic("forbidMoudle", new object[] { moduleName });
+                }
+            }catch(Exception e){
+                Debug.Log("Android方法调用出错："+e.Message);
+            }
+        }
+    }
+}
