@@ -10,7 +10,7 @@ namespace AthenaSDKV4
     public class AthenaSDKCallAndroid
     {
         private string methodName;
-        private AndroidJavaObject curActivity;
+        private AndroidJavaObject athenaSDKForUnity;
         private static AthenaSDKCallAndroid mCallAndroid;
 
         private AthenaSDKCallAndroid()
@@ -18,11 +18,11 @@ namespace AthenaSDKV4
             // Sent with the GameObject name in SetGameObject as the method the native side calls
             // back on that object.
             this.methodName = "CallBack";
-            // On other platforms curActivity stays null, so every method here is a no-op that
+            // On other platforms athenaSDKForUnity stays null, so every method here is a no-op that
             // returns 0, 0f, "" or false.
             if (Application.platform == RuntimePlatform.Android)
             {
-                this.curActivity = new AndroidJavaObject("com.athensdk.unity.AthenaSDKForUnity", new object[0]);
+                this.athenaSDKForUnity = new AndroidJavaObject("com.athensdk.unity.AthenaSDKForUnity", new object[0]);
             }
         }
 
@@ -36,13 +36,13 @@ namespace AthenaSDKV4
         }
 
         /// <summary>
-        /// Called from AthenaSDK.Init; it does nothing while curActivity is null.
+        /// Called from AthenaSDK.Init; it does nothing while athenaSDKForUnity is null.
         /// </summary>
         public void SetGameObject(string ObjectName)
         {
-            if (this.curActivity != null)
+            if (this.athenaSDKForUnity != null)
             {
-                this.curActivity.CallStatic("setGameObject", new object[] { ObjectName, this.methodName });
+                this.athenaSDKForUnity.CallStatic("setGameObject", new object[] { ObjectName, this.methodName });
             }
         }
 
@@ -52,9 +52,9 @@ namespace AthenaSDKV4
                 // Java exceptions are logged and swallowed here and in every method below. The
                 // typed variants then return the same 0, 0f, "" or false a real result could
                 // return, so callers cannot tell the two apart.
-                if (this.curActivity != null)
+                if (this.athenaSDKForUnity != null)
                 {
-                    this.curActivity.CallStatic("invoke", new object[] { moduleName, funcName, paramsDic});
+                    this.athenaSDKForUnity.CallStatic("invoke", new object[] { moduleName, funcName, paramsDic});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -64,9 +64,9 @@ namespace AthenaSDKV4
         public int InvokeInt(string moduleName, string funcName, string paramsDic)
         {
             try{
-                if (this.curActivity != null)
+                if (this.athenaSDKForUnity != null)
                 {
-                    return this.curActivity.CallStatic<int>("invokeInt", new object[] { moduleName, funcName, paramsDic });
+                    return this.athenaSDKForUnity.CallStatic<int>("invokeInt", new object[] { moduleName, funcName, paramsDic });
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -77,9 +77,9 @@ namespace AthenaSDKV4
         public float InvokeFloat(string moduleName, string funcName, string paramsDic)
         {
             try{
-                if (this.curActivity != null)
+                if (this.athenaSDKForUnity != null)
                 {
-                    return this.curActivity.CallStatic<float>("invokeFloat", new object[] { moduleName, funcName, paramsDic});
+                    return this.athenaSDKForUnity.CallStatic<float>("invokeFloat", new object[] { moduleName, funcName, paramsDic});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -90,9 +90,9 @@ namespace AthenaSDKV4
         public string InvokeString(string moduleName, string funcName, string paramsDic)
         {
             try{
-                if (this.curActivity != null)
+                if (this.athenaSDKForUnity != null)
                 {
-                    return this.curActivity.CallStatic<string>("invokeString", new object[] { moduleName, funcName, paramsDic});
+                    return this.athenaSDKForUnity.CallStatic<string>("invokeString", new object[] { moduleName, funcName, paramsDic});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -103,9 +103,9 @@ namespace AthenaSDKV4
         public bool InvokeBool(string moduleName, string funcName, string paramsDic)
         {
             try{
-                if (this.curActivity != null)
+                if (this.athenaSDKForUnity != null)
                 {
-                    return this.curActivity.CallStatic<bool>("invokeBool", new object[] { moduleName, funcName, paramsDic});
+                    return this.athenaSDKForUnity.CallStatic<bool>("invokeBool", new object[] { moduleName, funcName, paramsDic});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -116,9 +116,9 @@ namespace AthenaSDKV4
         public void OpenLog(bool isShow)
         {
             try{
-                if (this.curActivity != null)
+                if (this.athenaSDKForUnity != null)
                 {
-                    this.curActivity.CallStatic("openLog", new object[] { isShow});
+                    this.athenaSDKForUnity.CallStatic("openLog", new object[] { isShow});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -128,11 +128,11 @@ namespace AthenaSDKV4
         public void ForbidMoudle(string moduleName)
         {
             try{
-                if (this.curActivity != null)
+                if (this.athenaSDKForUnity != null)
                 {
                     // The Java method is looked up by this exact string, so its spelling must stay
                     // as it is.
-                    this.curActivity.CallStatic("forbidMoudle", new object[] { moduleName });
+                    this.athenaSDKForUnity.CallStatic("forbidMoudle", new object[] { moduleName });
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
