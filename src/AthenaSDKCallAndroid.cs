@@ -46,7 +46,7 @@ namespace AthenaSDKV4
             }
         }
 
-        public void Invoke(string moduleName, string funcName, string paramsDic)
+        public void Invoke(string moduleName, string funcName, string paramsJson)
         {
             try{
                 // Java exceptions are logged and swallowed here and in every method below. The
@@ -54,19 +54,19 @@ namespace AthenaSDKV4
                 // return, so callers cannot tell the two apart.
                 if (this.athenaSDKForUnity != null)
                 {
-                    this.athenaSDKForUnity.CallStatic("invoke", new object[] { moduleName, funcName, paramsDic});
+                    this.athenaSDKForUnity.CallStatic("invoke", new object[] { moduleName, funcName, paramsJson});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
             }
         }
 
-        public int InvokeInt(string moduleName, string funcName, string paramsDic)
+        public int InvokeInt(string moduleName, string funcName, string paramsJson)
         {
             try{
                 if (this.athenaSDKForUnity != null)
                 {
-                    return this.athenaSDKForUnity.CallStatic<int>("invokeInt", new object[] { moduleName, funcName, paramsDic });
+                    return this.athenaSDKForUnity.CallStatic<int>("invokeInt", new object[] { moduleName, funcName, paramsJson });
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -74,12 +74,12 @@ namespace AthenaSDKV4
             return 0;
         }
 
-        public float InvokeFloat(string moduleName, string funcName, string paramsDic)
+        public float InvokeFloat(string moduleName, string funcName, string paramsJson)
         {
             try{
                 if (this.athenaSDKForUnity != null)
                 {
-                    return this.athenaSDKForUnity.CallStatic<float>("invokeFloat", new object[] { moduleName, funcName, paramsDic});
+                    return this.athenaSDKForUnity.CallStatic<float>("invokeFloat", new object[] { moduleName, funcName, paramsJson});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -87,12 +87,12 @@ namespace AthenaSDKV4
             return 0f;
         }
 
-        public string InvokeString(string moduleName, string funcName, string paramsDic)
+        public string InvokeString(string moduleName, string funcName, string paramsJson)
         {
             try{
                 if (this.athenaSDKForUnity != null)
                 {
-                    return this.athenaSDKForUnity.CallStatic<string>("invokeString", new object[] { moduleName, funcName, paramsDic});
+                    return this.athenaSDKForUnity.CallStatic<string>("invokeString", new object[] { moduleName, funcName, paramsJson});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);
@@ -100,12 +100,12 @@ namespace AthenaSDKV4
             return "";
         }
 
-        public bool InvokeBool(string moduleName, string funcName, string paramsDic)
+        public bool InvokeBool(string moduleName, string funcName, string paramsJson)
         {
             try{
                 if (this.athenaSDKForUnity != null)
                 {
-                    return this.athenaSDKForUnity.CallStatic<bool>("invokeBool", new object[] { moduleName, funcName, paramsDic});
+                    return this.athenaSDKForUnity.CallStatic<bool>("invokeBool", new object[] { moduleName, funcName, paramsJson});
                 }
             }catch(Exception e){
                 Debug.Log("Android方法调用出错："+e.Message);

@@ -21,15 +21,15 @@ namespace AthenaSDKV4
         [DllImport("__Internal")]
         private static extern void _setCallBack(CCallback cb);
         [DllImport("__Internal")]
-        private static extern void _invoke(string module_name, string func_name, string paramsDic);
+        private static extern void _invoke(string module_name, string func_name, string paramsJson);
         [DllImport("__Internal")]
-        private static extern int _invokeInt(string module_name, string func_name, string paramsDic);
+        private static extern int _invokeInt(string module_name, string func_name, string paramsJson);
         [DllImport("__Internal")]
-        private static extern float _invokeFloat(string module_name, string func_name, string paramsDic);
+        private static extern float _invokeFloat(string module_name, string func_name, string paramsJson);
         [DllImport("__Internal")]
-        private static extern bool _invokeBool(string module_name, string func_name, string paramsDic);
+        private static extern bool _invokeBool(string module_name, string func_name, string paramsJson);
         [DllImport("__Internal")]
-        private static extern string _invokeString(string module_name, string func_name, string paramsDic);
+        private static extern string _invokeString(string module_name, string func_name, string paramsJson);
         [DllImport("__Internal")]
         private static extern void _openLog(bool isShow);
         [DllImport("__Internal")]
@@ -71,46 +71,46 @@ namespace AthenaSDKV4
             }
         }
 
-        public void Invoke(string moduleName, string funcName, string paramsDic)
+        public void Invoke(string moduleName, string funcName, string paramsJson)
         {
             // Exceptions are dropped without logging here and in every method below. The typed
             // variants then return 0, 0, "" or false, the same values a real result could have.
             try{
-                _invoke(moduleName, funcName, paramsDic);
+                _invoke(moduleName, funcName, paramsJson);
             }catch(Exception){
             }
         }
 
-        public int InvokeInt(string moduleName, string funcName, string paramsDic)
+        public int InvokeInt(string moduleName, string funcName, string paramsJson)
         {
             try{
-                return _invokeInt(moduleName, funcName, paramsDic);
-            }catch(Exception){
-            }
-            return 0;
-        }
-
-        public float InvokeFloat(string moduleName, string funcName, string paramsDic)
-        {
-            try{
-                return _invokeFloat(moduleName, funcName, paramsDic);
+                return _invokeInt(moduleName, funcName, paramsJson);
             }catch(Exception){
             }
             return 0;
         }
 
-        public string InvokeString(string moduleName, string funcName, string paramsDic)
+        public float InvokeFloat(string moduleName, string funcName, string paramsJson)
         {
             try{
-                return _invokeString(moduleName, funcName, paramsDic);
+                return _invokeFloat(moduleName, funcName, paramsJson);
+            }catch(Exception){
+            }
+            return 0;
+        }
+
+        public string InvokeString(string moduleName, string funcName, string paramsJson)
+        {
+            try{
+                return _invokeString(moduleName, funcName, paramsJson);
             }catch(Exception){
             }
             return "";
         }
-        public bool InvokeBool(string moduleName, string funcName, string paramsDic)
+        public bool InvokeBool(string moduleName, string funcName, string paramsJson)
         {
             try{
-                return _invokeBool(moduleName, funcName, paramsDic);
+                return _invokeBool(moduleName, funcName, paramsJson);
             }catch(Exception){
             }
             return false;

@@ -23,38 +23,38 @@ namespace com.athensdk.unity
             methodName = callbackMethod;
         }
 
-        public static void invoke(string moduleName, string funcName, string paramsDic)
+        public static void invoke(string moduleName, string funcName, string paramsJson)
         {
-            if (Take("invoke", moduleName, funcName, paramsDic))
+            if (Take("invoke", moduleName, funcName, paramsJson))
             {
                 Dictionary<string, string> msg = new Dictionary<string, string>
                 {
                     { "modulename", moduleName },
                     { "methodname", funcName },
-                    { "result", paramsDic }
+                    { "result", paramsJson }
                 };
                 UnitySendMessage(gameObjectName, methodName, JsonMapper.ToJson(msg));
             }
         }
 
-        public static int invokeInt(string moduleName, string funcName, string paramsDic)
+        public static int invokeInt(string moduleName, string funcName, string paramsJson)
         {
-            return Take("invokeInt", moduleName, funcName, paramsDic) ? paramsDic.Length : 0;
+            return Take("invokeInt", moduleName, funcName, paramsJson) ? paramsJson.Length : 0;
         }
 
-        public static float invokeFloat(string moduleName, string funcName, string paramsDic)
+        public static float invokeFloat(string moduleName, string funcName, string paramsJson)
         {
-            return Take("invokeFloat", moduleName, funcName, paramsDic) ? paramsDic.Length : 0f;
+            return Take("invokeFloat", moduleName, funcName, paramsJson) ? paramsJson.Length : 0f;
         }
 
-        public static string invokeString(string moduleName, string funcName, string paramsDic)
+        public static string invokeString(string moduleName, string funcName, string paramsJson)
         {
-            return Take("invokeString", moduleName, funcName, paramsDic) ? paramsDic : "";
+            return Take("invokeString", moduleName, funcName, paramsJson) ? paramsJson : "";
         }
 
-        public static bool invokeBool(string moduleName, string funcName, string paramsDic)
+        public static bool invokeBool(string moduleName, string funcName, string paramsJson)
         {
-            return Take("invokeBool", moduleName, funcName, paramsDic) && paramsDic.Length > 0;
+            return Take("invokeBool", moduleName, funcName, paramsJson) && paramsJson.Length > 0;
         }
 
         public static void openLog(bool isShow)
@@ -69,9 +69,9 @@ namespace com.athensdk.unity
             forbiddenModules.Add(moduleName);
         }
 
-        private static bool Take(string call, string moduleName, string funcName, string paramsDic)
+        private static bool Take(string call, string moduleName, string funcName, string paramsJson)
         {
-            Log(call + " " + moduleName + " " + funcName + " " + paramsDic);
+            Log(call + " " + moduleName + " " + funcName + " " + paramsJson);
             return !forbiddenModules.Contains(moduleName);
         }
 

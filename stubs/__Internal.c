@@ -13,18 +13,18 @@ static int isShowLog;
 static char **forbiddenModules;
 static size_t forbiddenCount;
 
-static void logCall(const char *call, const char *moduleName, const char *funcName, const char *paramsDic)
+static void logCall(const char *call, const char *moduleName, const char *funcName, const char *paramsJson)
 {
     if (isShowLog)
     {
-        printf("[native] %s %s %s %s\n", call, moduleName, funcName, paramsDic);
+        printf("[native] %s %s %s %s\n", call, moduleName, funcName, paramsJson);
         fflush(stdout);
     }
 }
 
-static int take(const char *call, const char *moduleName, const char *funcName, const char *paramsDic)
+static int take(const char *call, const char *moduleName, const char *funcName, const char *paramsJson)
 {
-    logCall(call, moduleName, funcName, paramsDic);
+    logCall(call, moduleName, funcName, paramsJson);
     for (size_t i = 0; i < forbiddenCount; i++)
     {
         if (strcmp(forbiddenModules[i], moduleName) == 0)
@@ -65,44 +65,44 @@ void _setCallBack(CCallback cb)
     callback = cb;
 }
 
-void _invoke(const char *moduleName, const char *funcName, const char *paramsDic)
+void _invoke(const char *moduleName, const char *funcName, const char *paramsJson)
 {
-    if (!take("_invoke", moduleName, funcName, paramsDic) || callback == NULL)
+    if (!take("_invoke", moduleName, funcName, paramsJson) || callback == NULL)
     {
         return;
     }
-    char *msg = malloc(6 * (strlen(moduleName) + strlen(funcName) + strlen(paramsDic)) + 64);
+    char *msg = malloc(6 * (strlen(moduleName) + strlen(funcName) + strlen(paramsJson)) + 64);
     char *out = msg + sprintf(msg, "{\"moduleName\":");
     out = putJsonString(out, moduleName);
     out += sprintf(out, ",\"funcName\":");
     out = putJsonString(out, funcName);
     out += sprintf(out, ",\"result\":");
-    out = putJsonString(out, paramsDic);
+    out = putJsonString(out, paramsJson);
     strcpy(out, "}");
     callback(msg);
     free(msg);
 }
 
-int _invokeInt(const char *moduleName, const char *funcName, const char *paramsDic)
+int _invokeInt(const char *moduleName, const char *funcName, const char *paramsJson)
 {
-    return take("_invokeInt", moduleName, funcName, paramsDic) ? (int)strlen(paramsDic) : 0;
+    return take("_invokeInt", moduleName, funcName, paramsJson) ? (int)strlen(paramsJson) : 0;
 }
 
-float _invokeFloat(const char *moduleName, const char *funcName, const char *paramsDic)
+float _invokeFloat(const char *moduleName, const char *funcName, const char *paramsJson)
 {
-    return take("_invokeFloat", moduleName, funcName, paramsDic) ? (float)strlen(paramsDic) : 0.0f;
+    return take("_invokeFloat", moduleName, funcName, paramsJson) ? (float)strlen(paramsJson) : 0.0f;
 }
 
 /* A C# bool crosses as a 4-byte int, both ways. */
-int _invokeBool(const char *moduleName, const char *funcName, const char *paramsDic)
+int _invokeBool(const char *moduleName, const char *funcName, const char *paramsJson)
 {
-    return take("_invokeBool", moduleName, funcName, paramsDic) && paramsDic[0] != '\0';
+    return take("_invokeBool", moduleName, funcName, paramsJson) && paramsJson[0] != '\0';
 }
 
 /* The marshaller frees the returned copy. */
-char *_invokeString(const char *moduleName, const char *funcName, const char *paramsDic)
+char *_invokeString(const char *moduleName, const char *funcName, const char *paramsJson)
 {
-    return strdup(take("_invokeString", moduleName, funcName, paramsDic) ? paramsDic : "");
+    return strdup(take("_invokeString", moduleName, funcName, paramsJson) ? paramsJson : "");
 }
 
 void _openLog(int isShow)
