@@ -41,7 +41,7 @@ namespace AthenaSDKV4.Classes
                 Debug.Log(exception.Message);
                 if (AthenaSDK.getInstance().callbackImp != null)
                 {
-                    AthenaSDK.getInstance().callbackImp.OnException(-100, exception.Message);
+                    AthenaSDK.getInstance().callbackImp.OnException(AthenaSDKErrorCode.NOT_INIT, exception.Message);
                 }
             }
         }
