@@ -136,7 +136,7 @@ namespace AthenaSDKV4.Tests
             GameObject.Find("Game").SendMessage("CallBack", "not json");
             GameObject.Find("Game").SendMessage("CallBack", "{\"modulename\":\"platform\",\"result\":\"\"}");
             Assert.Equal(2, recorder.Calls.Count);
-            Assert.All(recorder.Calls, call => Assert.StartsWith("-100 ", call));
+            Assert.All(recorder.Calls, call => Assert.StartsWith(AthenaSDKErrorCode.NOT_INIT + " ", call));
         }
     }
 
